@@ -9,7 +9,7 @@ namespace Dorvafen.T4RDock.Themes
     public class AppStoreSourceConstants
     {
 
-        private static string AppStoreSourceUrl = "http://api.dock.example/public/vendors/";
+        private static string AppStoreSourceUrl = "https://api.dock.example/public/vendors/";
         public static string SupportRequestUrl = "http://support.example/v1/products/dock/support";
         private static string AppStorePublic = "https://api.dock.example/public/vendors/";
         /// <summary>
@@ -60,7 +60,6 @@ namespace Dorvafen.T4RDock.Themes
         public static string GetLicenseAgreementUrl()
         {
             string e = ThemeManager.GetVendorValue();
-            // Unlike the other vendor addresses, the agreement uses the https base.
             return AppStorePublic + e + "/agreement";
 
         }

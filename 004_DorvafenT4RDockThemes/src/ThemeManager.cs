@@ -191,10 +191,9 @@ namespace Dorvafen.T4RDock.Themes
             string value = "";
             try
             {
-                // A missing key throws here and the catch leaves value empty, so the fallback
-                // address only covers a present but blank entry. The next two methods behave the
-                // same way.
-                value = SelectedThemeResources["ContentTabURL"].ToString();
+                // A missing or blank entry gives the default address; the next two methods
+                // behave the same way.
+                value = SelectedThemeResources["ContentTabURL"]?.ToString();
                 if (string.IsNullOrWhiteSpace(value))
                 {
                     value = "http://appstore.example/2014/Content/ContentTab.xml";
@@ -211,7 +210,7 @@ namespace Dorvafen.T4RDock.Themes
             string value = "";
             try
             {
-                value = SelectedThemeResources["GettingStartedURL"].ToString();
+                value = SelectedThemeResources["GettingStartedURL"]?.ToString();
                 if (string.IsNullOrWhiteSpace(value))
                 {
                     value = "http://www.gettingstarted.example/";
@@ -228,7 +227,7 @@ namespace Dorvafen.T4RDock.Themes
             string value = "";
             try
             {
-                value = SelectedThemeResources["RssNewsFeedXPATH"].ToString();
+                value = SelectedThemeResources["RssNewsFeedXPATH"]?.ToString();
                 if (string.IsNullOrWhiteSpace(value))
                 {
                     // Default XPath selecting every item element, as in an RSS feed.

@@ -8,7 +8,7 @@ namespace Tallenex.CalroZo.Themes
     /// </summary>
     public class AppStoreSourceConstants
     {
-        private static string AppStoreSourceUrl = "http://api.dock.example/public/vendors/";
+        private static string AppStoreSourceUrl = "https://api.dock.example/public/vendors/";
         private static string AppStorePublic = "https://api.dock.example/public/vendors/";
         public static string SupportRequestUrl = "http://support.example/v1/products/dock/support";
 
@@ -48,7 +48,6 @@ namespace Tallenex.CalroZo.Themes
 
         public static string GetLicenseAgreementUrl()
         {
-            // Uses the https base, unlike the other vendor addresses here.
             return AppStorePublic + ThemeManager.GetVendorValue() + "/agreement";
         }
     }

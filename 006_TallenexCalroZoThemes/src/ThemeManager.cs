@@ -180,9 +180,8 @@ namespace Tallenex.CalroZo.Themes
             try
             {
                
-                // The default is used only when the key exists with a blank value. A missing key
-                // throws at ToString, and the method returns an empty string.
-                result = SelectedThemeResources["ContentTabURL"].ToString();
+                // A missing or blank entry gives the default address.
+                result = SelectedThemeResources["ContentTabURL"]?.ToString();
                 if (string.IsNullOrWhiteSpace(result))
                 {
                     result = "http://appstore.example/2014/Content/ContentTab.xml";
@@ -200,7 +199,7 @@ namespace Tallenex.CalroZo.Themes
             try
             {
 
-                result = SelectedThemeResources["GettingStartedURL"].ToString();
+                result = SelectedThemeResources["GettingStartedURL"]?.ToString();
                 if (string.IsNullOrWhiteSpace(result))
                 {
                     result = "http://www.gettingstarted.example/";
@@ -219,7 +218,7 @@ namespace Tallenex.CalroZo.Themes
             {
 
                 // "//item" selects every item element anywhere in the feed.
-                result = SelectedThemeResources["RssNewsFeedXPATH"].ToString();
+                result = SelectedThemeResources["RssNewsFeedXPATH"]?.ToString();
                 if (string.IsNullOrWhiteSpace(result))
                 {
                     result = "//item";
