@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Globalization;
 using System.Reflection;
 using System.Resources;
@@ -17,6 +18,11 @@ namespace Ac.Mui
         private const string DesiredLanguageDomainKey = "SmartDockDesiredLanguage";
 
         /// <summary>
+        /// One table reader an assembly; it keeps the tables it has read for each culture.
+        /// </summary>
+        private static readonly ConcurrentDictionary<Assembly, ResourceManager> StringTables = new ConcurrentDictionary<Assembly, ResourceManager>();
+
+        /// <summary>
         /// Returns the defaultValue when the assembly has no string table or the table has no key.
         /// </summary>
         public static string GetString(Assembly assembly, string key, string defaultValue)
@@ -25,7 +31,7 @@ namespace Ac.Mui
             {
                 var language = AppDomain.CurrentDomain.GetData(DesiredLanguageDomainKey) as string;
                 var culture = language == null ? CultureInfo.CurrentUICulture : new CultureInfo(language);
-                var strings = new ResourceManager(assembly.GetName().Name + ".Strings", assembly);
+                var strings = StringTables.GetOrAdd(assembly, a => new ResourceManager(a.GetName().Name + ".Strings", a));
                 return strings.GetString(key, culture) ?? defaultValue;
             }
             catch
