@@ -20,8 +20,7 @@ namespace Dorvafen.T4RDock.Mui
         {
             // Looks up the key against the executing assembly, which is always this one, not the
             // caller's, so keys must exist in this assembly's resources.
-            var s = Localization.GetString(Assembly.GetExecutingAssembly(), key, defaultValue);
-            return s;
+            return Localization.GetString(Assembly.GetExecutingAssembly(), key, defaultValue);
         }
     }
 }

@@ -68,7 +68,7 @@ namespace Dorvafen.T4RDock.Mui
             // With a default value the fallback goes to the lookup; without one the single-key
             // overload is used. The postfix is appended after lookup either way, so "Save" with
             // postfix ":" gives "Save:".
-            string s = _defaultValue != null ? Localization.GetString(_key, (string)_defaultValue) + _postfix : Localization.GetString(_key) + _postfix;
+            string s = _defaultValue != null ? Localization.GetString(_key, _defaultValue) + _postfix : Localization.GetString(_key) + _postfix;
 
             if (ToUpper)
             {

@@ -18,22 +18,20 @@ namespace Dorvafen.T4RDock.Themes
         /// <returns></returns>
         public static string GetAppStoreSourceUrl()
         {
-            string e = ThemeManager.GetVendorValue();
-            string RevitVersion = AppInstallConstants.CurrentRevitVersion;
+            string ownerValue = ThemeManager.GetVendorValue();
+            string revitVersion = AppInstallConstants.CurrentRevitVersion;
             // Example: vendor ZALTEZA and version 2020 give
             // ".../vendors/ZALTEZA/products?year=2020".
-            string AppStoreSource = AppStoreSourceUrl + e + "/products?year=" + RevitVersion;
-
-            return AppStoreSource;
+            return AppStoreSourceUrl + ownerValue + "/products?year=" + revitVersion;
         }
 
 
 
         public static string GetIntroUrl()
         {
-            string e = ThemeManager.GetVendorValue();
+            string ownerValue = ThemeManager.GetVendorValue();
 
-            return AppStoreSourceUrl + e + "/intro";
+            return AppStoreSourceUrl + ownerValue + "/intro";
         }
 
 
@@ -46,21 +44,21 @@ namespace Dorvafen.T4RDock.Themes
 
         public static string GetMaintenanceDatesUrl()
         {
-            string e = ThemeManager.GetVendorValue();
+            string ownerValue = ThemeManager.GetVendorValue();
             // The trailing "?" is left so callers can append query parameters directly.
-            return AppStoreSourceUrl + e + "/subscriptions?";
+            return AppStoreSourceUrl + ownerValue + "/subscriptions?";
         }
 
         public static string GetNewsfeedUrl()
         {
-            string e = ThemeManager.GetVendorValue();
-            return AppStoreSourceUrl + e + "/feed";
+            string ownerValue = ThemeManager.GetVendorValue();
+            return AppStoreSourceUrl + ownerValue + "/feed";
         }
 
         public static string GetLicenseAgreementUrl()
         {
-            string e = ThemeManager.GetVendorValue();
-            return AppStorePublic + e + "/agreement";
+            string ownerValue = ThemeManager.GetVendorValue();
+            return AppStorePublic + ownerValue + "/agreement";
 
         }
 

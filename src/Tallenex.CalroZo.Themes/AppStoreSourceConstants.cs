@@ -16,10 +16,10 @@ namespace Tallenex.CalroZo.Themes
         {
             string ownerValue = ThemeManager.GetVendorValue();
             // get the current revit version
-            string cRevitVersion = AppInstallConstants.CurrentRevitVersion;
+            string revitVersion = AppInstallConstants.CurrentRevitVersion;
             // The year is the running Revit version, giving
             // ".../vendors/{vendor}/products?year={version}".
-            return AppStoreSourceUrl + ownerValue + "/products?year=" + cRevitVersion;
+            return AppStoreSourceUrl + ownerValue + "/products?year=" + revitVersion;
         }
 
         public static string GetIntroUrl()
