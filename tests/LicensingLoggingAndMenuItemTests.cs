@@ -13,7 +13,7 @@ using Xunit;
 
 namespace T4RDock.Tests
 {
-    public class JobTests
+    public class LicensingLoggingAndMenuItemTests
     {
         [Fact]
         public void Licence_server_reply_is_read_into_the_model()
